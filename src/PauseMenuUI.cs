@@ -1,0 +1,3 @@
+// What the pause menu holds is in its scene.
+public class PauseMenuUI : BaseAnimationUI {
+}

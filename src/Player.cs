@@ -1,0 +1,6 @@
+public class Player {
+    public static Player info = new Player();
+
+    // The level is zero-based.
+    public int level = 0;
+}
