@@ -42,25 +42,25 @@ public class GameUI : BaseAnimationUI {
                     instance.isShowed[i] = showThis;
                     // The marker is copied into a local so each callback keeps its own marker. The
                     // callbacks check it because it may be destroyed before they run.
-                    GameObject temp = instance.lifeMarkers[i];
+                    GameObject marker = instance.lifeMarkers[i];
                     if (instance.isShowed[i]) {
                         Timer.Add(-i * 0.1f, 0.2f, (anim) => {
-                            if (temp) {
-                                temp.transform.localScale = Vector3.one * anim;
+                            if (marker) {
+                                marker.transform.localScale = Vector3.one * anim;
                             }
                         }, () => {
-                            if (temp) {
-                                temp.transform.localScale = Vector3.one;
+                            if (marker) {
+                                marker.transform.localScale = Vector3.one;
                             }
                         });
                     } else {
                         Timer.Add(-i * 0.1f, 0.2f, (anim) => {
-                            if (temp) {
-                                temp.transform.localScale = Vector3.one * (1f - anim);
+                            if (marker) {
+                                marker.transform.localScale = Vector3.one * (1f - anim);
                             }
                         }, () => {
-                            if (temp) {
-                                temp.transform.localScale = Vector3.zero;
+                            if (marker) {
+                                marker.transform.localScale = Vector3.zero;
                             }
                         });
                     }
